@@ -15,7 +15,7 @@ public class creditScrpit : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Backspace)) 
         {
-            SceneManager.LoadScene(1);
+            SceneManager.LoadScene(0);
         }
     }
 }
