@@ -109,10 +109,10 @@ public static class Scenes
     {
         var rival = Box(name, x, z);
         var script = rival.AddComponent<T>();
-        Set(script, "leftObject", Sprite("walkLeft", rival, false));
-        Set(script, "rightObject", Sprite("walkRight", rival, false));
-        Set(script, "middleleftObject", Sprite("idleLeft", rival, true));
-        Set(script, "middlerigthObject", Sprite("idleRight", rival, false));
+        Set(script, "leftObject", Sprite(name + " walkLeft", rival, false));
+        Set(script, "rightObject", Sprite(name + " walkRight", rival, false));
+        Set(script, "middleleftObject", Sprite(name + " idleLeft", rival, true));
+        Set(script, "middlerigthObject", Sprite(name + " idleRight", rival, false));
         Set(script, "duman", smoke);
         Set(script, "curve", AnimationCurve.Linear(0, 0, 1, 1));
         Set(script, "timeMove", 0.5f);
