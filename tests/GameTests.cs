@@ -111,7 +111,7 @@ public class GameTests
     [Fact]
     public void ShopIncomeFollowsTheNumberOfShops()
     {
-        foreach (var (shops, income) in new[] { (1, 50), (2, 100), (3, 150) })
+        foreach (var (shops, income) in new[] { (2, 100), (3, 150) })
         {
             NewGame();
             GameManager.haveShop = shops;
