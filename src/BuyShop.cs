@@ -66,7 +66,7 @@ public class BuyShop : generalShop
     {
         
         
-        if (Input.GetKeyDown(KeyCode.A))
+        if (Input.GetKeyDown(KeyCode.A) && GameManager.Money >= BuyShop.shop1.getConstructionPrice())
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop1.getConstructionPrice();
@@ -158,7 +158,7 @@ public class BuyShop : generalShop
     }
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.A)) 
+        if (Input.GetKeyDown(KeyCode.A) && GameManager.Money >= BuyShop.shop1.getConstructionPrice()) 
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop1.getConstructionPrice();
@@ -170,7 +170,7 @@ public class BuyShop : generalShop
             market.sprite = buy;
             isAllow = true;
         }
-        if (Input.GetKeyDown(KeyCode.S))
+        if (Input.GetKeyDown(KeyCode.S) && GameManager.Money >= BuyShop.shop2.getConstructionPrice())
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop2.getConstructionPrice();
@@ -189,7 +189,7 @@ public class BuyShop : generalShop
             market1.sprite = level3;
         }
         
-        if (Input.GetKeyDown(KeyCode.D))
+        if (Input.GetKeyDown(KeyCode.D) && GameManager.Money >= BuyShop.shop3.getConstructionPrice())
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop3.getConstructionPrice();
@@ -202,7 +202,7 @@ public class BuyShop : generalShop
         }
 
 
-        if (Input.GetKeyDown(KeyCode.F))
+        if (Input.GetKeyDown(KeyCode.F) && GameManager.Money >= BuyShop.shop3.getConstructionPrice())
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop3.getConstructionPrice();
@@ -214,7 +214,7 @@ public class BuyShop : generalShop
             market4.sprite = buy;
         }
         
-        if (Input.GetKeyDown(KeyCode.G))
+        if (Input.GetKeyDown(KeyCode.G) && GameManager.Money >= BuyShop.shop3.getConstructionPrice())
         {
             Debug.Log("money shop1 önce : " + GameManager.Money);
             GameManager.Money -= BuyShop.shop3.getConstructionPrice();

@@ -263,6 +263,12 @@ public class GameTests
         Play("key X", "wait 2.1");
         Assert.Equal("restoing3", SpriteOf("market (3)"));
         Assert.Null(Find("duman (3)"));
+
+        // too little money: no shop, no payment
+        NewGame();
+        GameManager.Money = 400;
+        Play("key A", "key S", "key D", "key F", "key G");
+        Assert.Equal((0, 370), (GameManager.haveShop, GameManager.Money));
     }
 
     [Fact]
