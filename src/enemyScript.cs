@@ -141,7 +141,7 @@ public class enemyScript : MonoBehaviour
                 StartCoroutine(dumanAnim());
                 StartCoroutine(marketGeciktirme());
             }
-            if (totalMoney1 >= BuyShop.shop4.getConstructionPrice() && BuyShop.shop4.getShopLevel() == 2)
+            else if (totalMoney1 >= BuyShop.shop4.getConstructionPrice() && BuyShop.shop4.getShopLevel() == 2)
             {
                 totalMoney1 = totalMoney1 - BuyShop.shop4.getConstructionPrice();
                 BuyShop.shop4.setShopLevel(3);

@@ -141,7 +141,7 @@ public class enemyScript2 : MonoBehaviour
                 StartCoroutine(dumanAnim());
                 StartCoroutine(marketGeciktirme());
             }
-            if (totalMoney2 >= BuyShop.shop5.getConstructionPrice() && BuyShop.shop5.getShopLevel() == 2)
+            else if (totalMoney2 >= BuyShop.shop5.getConstructionPrice() && BuyShop.shop5.getShopLevel() == 2)
             {
                 totalMoney2 = totalMoney2 - BuyShop.shop5.getConstructionPrice();
                 BuyShop.shop5.setShopLevel(3);

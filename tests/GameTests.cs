@@ -221,6 +221,11 @@ public class GameTests
         Play("wait 2");
         Assert.Equal("marketfransa2", SpriteOf("market (2)"));
         Assert.Null(Find("duman (2)"));
+
+        // money enough for two levels: one level an entry
+        NewGame();
+        Play("wait 280", "click enemy2", "wait 10");
+        Assert.Equal((2, "ispicafe2"), (BuyShop.shop5.getShopLevel(), SpriteOf("market (1)")));
     }
 
     [Fact]
