@@ -118,7 +118,7 @@ public class Character : MonoBehaviour
 
     private void OnTriggerEnter(Collider collision)
     {
-        if (collision.tag == "Car")
+        if (collision.tag == "Car" && Car.stuffCount > 0)
         {
             
             Car.stuffCount--;

@@ -86,6 +86,12 @@ public class GameTests
         Assert.Equal((4, 1), (Car.stuffCount, character.stuffTaken));
         Play("click Restaurant", "wait 2.5");
         Assert.Equal((0, 1), (character.stuffTaken, Restaurant.resNeeds));
+
+        // the car's stock used up: nothing more to take
+        NewGame();
+        Car.stuffCount = 0;
+        Play("click Car", "wait 1.5");
+        Assert.Equal((0, 0), (Car.stuffCount, Find("Character").GetComponent<Character>().stuffTaken));
     }
 
     [Fact]
