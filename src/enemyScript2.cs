@@ -166,12 +166,12 @@ public class enemyScript2 : MonoBehaviour
 
     public Vector2 Rotate(Vector2 v, float degrees)
     {
-        float num = Mathf.Sin(degrees * 0.0174532924f);
-        float num2 = Mathf.Cos(degrees * 0.0174532924f);
+        float sin = Mathf.Sin(degrees * Mathf.Deg2Rad);
+        float cos = Mathf.Cos(degrees * Mathf.Deg2Rad);
         float x = v.x;
         float y = v.y;
-        v.x = num2 * x - num * y;
-        v.y = num * x + num2 * y;
+        v.x = cos * x - sin * y;
+        v.y = sin * x + cos * y;
         return v;
     }
 
