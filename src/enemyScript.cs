@@ -25,7 +25,7 @@ public class enemyScript : MonoBehaviour
     private bool allowHunter = true;
     private void Start()
     {
-        StartCoroutine(waitTenSecond(10));
+        StartCoroutine(toggleHunter(10));
         BotPlace1 = GameObject.Find("BotPlace1");
         waitTime = Time.time;
         market = GameObject.Find("market (2)").GetComponent<SpriteRenderer>();
@@ -151,7 +151,7 @@ public class enemyScript : MonoBehaviour
             }
         }
     }
-    IEnumerator waitTenSecond(float time)
+    IEnumerator toggleHunter(float time)
     {
         while (true)
         {

@@ -25,7 +25,7 @@ public class enemyScript2 : MonoBehaviour
     private bool allowHunter = true;
     private void Start()
     {
-        StartCoroutine(waitTenSecond(15));
+        StartCoroutine(toggleHunter(15));
         BotPlace2 = GameObject.Find("BotPlace2");
         waitTime = Time.time;
         market = GameObject.Find("market (1)").GetComponent<SpriteRenderer>();
@@ -175,7 +175,7 @@ public class enemyScript2 : MonoBehaviour
         return v;
     }
 
-    IEnumerator waitTenSecond(float time)
+    IEnumerator toggleHunter(float time)
     {
         while (true)
         {
