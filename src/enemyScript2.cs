@@ -64,9 +64,9 @@ public class enemyScript2 : MonoBehaviour
             {
                 Move(transform, other.transform, 0, timeMove, curve);
                 enemyDistance = Vector2.Distance(transform.position, other.transform.position);
-                Vector2 playerTransform = new Vector2(other.transform.position.x, other.transform.position.z);
-                Vector2 enemyTransform = new Vector2(transform.position.x, transform.position.z);
-                if (playerTransform.x > enemyTransform.x)
+                Vector2 botPosition = new Vector2(other.transform.position.x, other.transform.position.z);
+                Vector2 enemyPosition = new Vector2(transform.position.x, transform.position.z);
+                if (botPosition.x > enemyPosition.x)
                 {
                     Debug.Log("Turn Right");
                     leftObject.SetActive(false);
@@ -75,7 +75,7 @@ public class enemyScript2 : MonoBehaviour
                     middlerigthObject.SetActive(false);
                     isRigth = true;
                 }
-                else if (playerTransform.x < enemyTransform.x)
+                else if (botPosition.x < enemyPosition.x)
                 {
                     Debug.Log("Turn Left");
                     leftObject.SetActive(true);
@@ -88,7 +88,7 @@ public class enemyScript2 : MonoBehaviour
                 {
                     Move(other.transform, BotPlace2.transform, 0, 2, curve);
                     totalMoney2 = totalMoney2 - BotMoney.currentMoney;
-                    if (playerTransform.x > enemyTransform.x)
+                    if (botPosition.x > enemyPosition.x)
                     {
                         Debug.Log("Turn Right");
                         leftObject.SetActive(false);
@@ -97,7 +97,7 @@ public class enemyScript2 : MonoBehaviour
                         middlerigthObject.SetActive(false);
                         isRigth = true;
                     }
-                    else if (playerTransform.x < enemyTransform.x)
+                    else if (botPosition.x < enemyPosition.x)
                     {
                         Debug.Log("Turn Left");
                         leftObject.SetActive(true);
